@@ -97,6 +97,8 @@ public class UIDataLevel : MonoBehaviour
     {
         RoomOptions options = new RoomOptions();
         options.MaxPlayers = 5;
+        PhotonNetwork.offlineMode = true;
+        ManagerCorevalue.Instance.m_isplayOffline = true;
         ManagerCorevalue.Instance.m_isplayBot = true;
         ManagerCorevalue.Instance.m_nameMap = m_mapcurre.m_nameMap;
         // The float Range is cast to int, giving 0 or 1 (1 only in the rare exact-2 case

@@ -16,9 +16,9 @@ public class UIManagerDataLevel : MonoBehaviour
     void Start()
     {
         int m_count = DataLevelPlayConfig.Instance.m_listdatalevel.Count;
-        // If LevelUnlock exceeds the level count, extra unlocked buttons are still made and no
-        // locked ones appear.
-        int m_levelunklock = PlayerPrefs.GetInt("LevelUnlock");
+        // Level 1 is unlocked until LevelUnlock is saved. If LevelUnlock exceeds the level count,
+        // extra unlocked buttons are still made and no locked ones appear.
+        int m_levelunklock = PlayerPrefs.GetInt("LevelUnlock", 1);
         if (m_count > 0)
         {
             //unlockdata
