@@ -730,7 +730,15 @@ public class UIIngame : Photon.MonoBehaviour
 
     public void ButtonAutoAssignTeam()
     {
-
+        // Joins the side with fewer players; SWAT on a tie.
+        if (numberSwatCurr <= numberTerroistCurr)
+        {
+            ChooseTeamCounterTerrorist();
+        }
+        else
+        {
+            ChooseTeamTerrorist();
+        }
     }
 
     /// <summary>
