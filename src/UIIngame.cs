@@ -89,6 +89,7 @@ public class UIIngame : Photon.MonoBehaviour
         ManagerCorevalue.Instance.m_isdcgameclickexit = false;
         m_instance = this;
         m_txtnameplayer.text = PhotonNetwork.playerName;
+        m_colorlife = m_txtlife.color;
         m_game = FindObjectOfType<TeamSelectGui>();
         // Non-master clients take the bot mode from the room property; the master is expected to
         // have set m_isplayBot itself before loading.
@@ -270,6 +271,7 @@ public class UIIngame : Photon.MonoBehaviour
 
 
     public Text m_txtlife;
+    private Color m_colorlife;
     public Text m_txtArmor;
     public Text m_txtbuleetcurr;
     public Text m_bullettotal;
@@ -288,10 +290,14 @@ public class UIIngame : Photon.MonoBehaviour
 
     public void ChangervaluerLife(int m_valuelife)
     {
-        // Once turned red the colour is never reset here, even when life rises above 20 again.
+        // Red at 20 or below; above that the colour set at start comes back.
         if (m_valuelife <= 20)
         {
             m_txtlife.color = Color.red;
+        }
+        else
+        {
+            m_txtlife.color = m_colorlife;
         }
         // Negative life is ignored, leaving the last non-negative value on screen.
         if (m_valuelife >= 0)

@@ -25,8 +25,8 @@ public class UIDataLevel : MonoBehaviour
     public List<GameObject> m_listplayer;
 
     /// <summary>
-    /// Rebuilds the team roster each time the panel opens. Old entries are destroyed, but the list
-    /// is never cleared, so it keeps holding destroyed references.
+    /// Rebuilds the team roster each time the panel opens. Old entries are destroyed and the list
+    /// is cleared.
     /// </summary>
     void OnEnable()
     {
@@ -42,6 +42,7 @@ public class UIDataLevel : MonoBehaviour
             {
                 Destroy(g);
             }
+            m_listplayer.Clear();
         }
         if (DataLevelPlayConfig.Instance.m_listdatalevel.Count > 0)
         {
@@ -108,7 +109,7 @@ public class UIDataLevel : MonoBehaviour
         {
             AdmobControl.Instance.showInterstitial();
         }
-        GameObject m_imageLoad = GameObject.Find("ImageLoading").gameObject;
+        GameObject m_imageLoad = GameObject.Find("ImageLoading");
         if (m_imageLoad != null)
         {
             Ext.SetActive(m_imageLoad.transform.GetChild(0).transform, true);

@@ -113,6 +113,11 @@ public class JobTests
         Assert.Equal(1, Count("Terrorist bot"));
         Assert.Equal(1, Count("SWAT bot"));
         Assert.Equal(PunTeams.Team.red, PhotonNetwork.player.GetTeam());
+
+        // A scene without the loading image still creates the room.
+        Start("type m_InputName Alice", "click InputName OK InputName", "click 1 ClickLevel",
+            "click ImageLoading SetActive False", "click LevelData CreateRoomOfline");
+        Assert.Equal("Alice", TextOf("m_txtnameplayer"));
     }
 
     [Fact]
