@@ -44,7 +44,7 @@ public class JobTests
     static bool Input() { return Program.Find("FPP-GAME-MAIN").GetComponent<DemoFppGameCS>().enabled; }
 
     [Fact]
-    public void J1_TypedNameIsSavedAndHidesThePanelOnTheNextStart()
+    public void TypedNameIsSavedAndHidesThePanelOnTheNextStart()
     {
         Start();
         Assert.True(Shown("InputName"));
@@ -56,7 +56,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J1_EmptyFieldKeepsTheDefaultName()
+    public void EmptyFieldKeepsTheDefaultName()
     {
         Start("click InputName OK InputName");
         Assert.Matches("^Player [1-9][0-9]?$", TextOf("NamePlayer"));
@@ -64,7 +64,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J2_NewPlayerHasLevelOneUnlockedAndSavedLevelsUnlockMore()
+    public void NewPlayerHasLevelOneUnlockedAndSavedLevelsUnlockMore()
     {
         Start();
         Assert.Equal(1, Count("LevelButton(Clone)"));
@@ -79,7 +79,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J3_LevelButtonOpensItsBriefingWithoutStaleRows()
+    public void LevelButtonOpensItsBriefingWithoutStaleRows()
     {
         PlayerPrefs.FilePath = m_prefs;
         PlayerPrefs.SetInt("LevelUnlock", 3);
@@ -104,7 +104,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J4_PlayOfflineStartsTheCampaignHud()
+    public void PlayOfflineStartsTheCampaignHud()
     {
         PlayOffline();
         Assert.True(PhotonNetwork.offlineMode);
@@ -121,7 +121,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J5_OnlineRoomHudFollowsTheRoomMode()
+    public void OnlineRoomHudFollowsTheRoomMode()
     {
         Start("online PVP");
         Assert.True(Shown("m_TeamOnline"));
@@ -143,7 +143,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J6_TeamAndCharacterWithHelpTipsUntilTheLastTip()
+    public void TeamAndCharacterWithHelpTipsUntilTheLastTip()
     {
         PlayOffline("click UIIngame ChooseTeamTerrorist");
         Assert.Equal(PunTeams.Team.blue, PhotonNetwork.player.GetTeam());
@@ -166,7 +166,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J6_TeamPanelsAndTitles()
+    public void TeamPanelsAndTitles()
     {
         PlayOffline("click UIIngame BtChooseteam");
         Assert.True(Shown("m_ChooseteamOffline"));
@@ -186,7 +186,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J6_AutoAssignJoinsTheSmallerSide()
+    public void AutoAssignJoinsTheSmallerSide()
     {
         PlayOffline("click UIIngame ShowPlayerCurrentTeamSwat 2", "click UIIngame ShowPlayerCurrentTeamTerroist 1", "click UIIngame ButtonAutoAssignTeam");
         Assert.Equal(PunTeams.Team.blue, PhotonNetwork.player.GetTeam());
@@ -195,7 +195,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J7_OfflineBotsFromOneToFiveASide()
+    public void OfflineBotsFromOneToFiveASide()
     {
         PlayOffline(Enumerable.Repeat("click UIIngame AddBotOffline 1", 4).ToArray());
         Assert.Equal(5, Count("Terrorist bot"));
@@ -214,7 +214,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J8_LifeArmorGunAndHeadshot()
+    public void LifeArmorGunAndHeadshot()
     {
         PlayOffline("click UIIngame ChangervaluerLife 50", "click UIIngame ChangervaluerArmor 30");
         Assert.Equal("30", TextOf("m_txtArmor"));
@@ -235,7 +235,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J8_TeamCountsInBotAndPeopleModes()
+    public void TeamCountsInBotAndPeopleModes()
     {
         PlayOffline("click UIIngame AddBotOffline 1", "click UIIngame ShowNumberPeople");
         Assert.Equal("2", TextOf("m_txtnumberTerrorist"));
@@ -251,7 +251,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J9_ScoreBoardChatCameraAndTouch()
+    public void ScoreBoardChatCameraAndTouch()
     {
         PlayOffline("set UIIngame TScore 4", "set UIIngame CTScore 6", "click UIIngame SHowScore ScoreBoard");
         Assert.True(Shown("ScoreBoard"));
@@ -283,7 +283,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J10_ExitSavesTheEarningsAndGoesBackToTheMenu()
+    public void ExitSavesTheEarningsAndGoesBackToTheMenu()
     {
         PlayOffline("set Game m_kill 2", "set Game m_deaths 1", "click UIIngame ShowPanelexit");
         Assert.True(Shown("m_PanelExit"));
@@ -303,7 +303,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J10_EndGamePanelAndNoLevelBelowTheNextThreshold()
+    public void EndGamePanelAndNoLevelBelowTheNextThreshold()
     {
         PlayOffline("set Game m_kill 1", "click UIIngame PaneExitEndGame");
         Assert.True(Shown("m_PanelExitEndGame"));
@@ -314,7 +314,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J11_StatusLineWhenPlayersJoinAndLeave()
+    public void StatusLineWhenPlayersJoinAndLeave()
     {
         Start("online PVP", "enter Bob");
         Assert.True(Shown("m_txtstutus"));
@@ -324,7 +324,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J12_RoomTeamCountsGoUp()
+    public void RoomTeamCountsGoUp()
     {
         Start("online PVP", "click UIIngame AddRoomPropertyNumberPeople 1", "click UIIngame AddRoomPropertyNumberPeople 1", "click UIIngame AddRoomPropertyNumberPeople 2");
         Assert.Equal("2", PhotonNetwork.room.customProperties["CountSWAT"]);
@@ -332,7 +332,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J13_ClickSoundAndAds()
+    public void ClickSoundAndAds()
     {
         string output = PlayOffline("click UIIngame PlaySoundCLick", "click UIIngame adsShow");
         Assert.Contains("[audio] plays m_soundclick", output);
