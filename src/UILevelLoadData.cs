@@ -54,7 +54,7 @@ public class UIDataLevel : MonoBehaviour
         // none of the easy/normal/hard icons.
         if (DataLevelPlayConfig.Instance.m_listdatalevel[m_level].m_teamplayer == 1)
         {
-            GameObject m_playerthis = Instantiate(m_botuiprefab) as GameObject;
+            GameObject m_playerthis = Instantiate(m_botuiprefab);
             m_playerthis.transform.parent = m_posswat;
             m_playerthis.transform.localScale = Vector3.one;
             m_listplayer.Add(m_playerthis);
@@ -62,7 +62,7 @@ public class UIDataLevel : MonoBehaviour
         }
         else if (DataLevelPlayConfig.Instance.m_listdatalevel[m_level].m_teamplayer == 2)
         {
-            GameObject m_playerthis = Instantiate(m_botuiprefab) as GameObject;
+            GameObject m_playerthis = Instantiate(m_botuiprefab);
             m_playerthis.transform.parent = m_posterroist;
             m_playerthis.transform.localScale = Vector3.one;
             m_listplayer.Add(m_playerthis);
@@ -73,7 +73,7 @@ public class UIDataLevel : MonoBehaviour
         {
             for (int i = 0; i < numberswat; i++)
             {
-                GameObject m_playerthis = Instantiate(m_botuiprefab) as GameObject;
+                GameObject m_playerthis = Instantiate(m_botuiprefab);
                 m_playerthis.transform.parent = m_posswat;
                 m_playerthis.transform.localScale = Vector3.one;
                 m_listplayer.Add(m_playerthis);
@@ -85,7 +85,7 @@ public class UIDataLevel : MonoBehaviour
         {
             for (int i = 0; i < numberTerroist; i++)
             {
-                GameObject m_playerthis = Instantiate(m_botuiprefab) as GameObject;
+                GameObject m_playerthis = Instantiate(m_botuiprefab);
                 m_playerthis.transform.parent = m_posterroist;
                 m_playerthis.transform.localScale = Vector3.one;
                 m_listplayer.Add(m_playerthis);
@@ -112,7 +112,7 @@ public class UIDataLevel : MonoBehaviour
         GameObject m_imageLoad = GameObject.Find("ImageLoading");
         if (m_imageLoad != null)
         {
-            Ext.SetActive(m_imageLoad.transform.GetChild(0).transform, true);
+            Ext.SetActive(m_imageLoad.transform.GetChild(0), true);
         }
         // Campaign rounds are fixed at 300 seconds. The scene is set before CreateRoom, which
         // presumably reads it.

@@ -24,7 +24,7 @@ public class UIManagerDataLevel : MonoBehaviour
             //unlockdata
             for (int i = 0; i < m_levelunklock; i++)
             {
-                GameObject m_level = Instantiate(m_levelprefabbt) as GameObject;
+                GameObject m_level = Instantiate(m_levelprefabbt);
                 m_level.transform.parent = transform;
                 m_level.transform.localScale = Vector3.one;
                 m_level.GetComponent<UIBtLevel>().ShowTxtLevel(i + 1);
@@ -34,7 +34,7 @@ public class UIManagerDataLevel : MonoBehaviour
 
             for (int i = m_levelunklock; i < m_count; i++)
             {
-                GameObject m_level = Instantiate(m_levellockprefab) as GameObject;
+                GameObject m_level = Instantiate(m_levellockprefab);
                 m_level.transform.parent = transform;
                 m_level.transform.localScale = Vector3.one;
             }
