@@ -11,7 +11,7 @@ using UnityEngine.UI;
 public class UIIngame : Photon.MonoBehaviour
 {
     public static UIIngame m_instance;
-    private TeamSelectGui m_game;
+    private TeamSelectGui m_teamSelectGui;
     public UIBoadScore m_boadscore;
     private bool m_ishowscore;
 
@@ -32,8 +32,8 @@ public class UIIngame : Photon.MonoBehaviour
     private GameObject m_Teamoffline;
     [SerializeField]
     private GameObject m_tempvbot;
-    private int m_numberbotTeamTerrorsi;
-    private int m_numbertemSWAP;
+    private int m_numberbotTeamTerrorist;
+    private int m_numberbotTeamSwat;
     public GameObject m_btbackteam1;
     public GameObject m_btbackteam2;
     public GameObject m_btNextteam1;
@@ -51,8 +51,8 @@ public class UIIngame : Photon.MonoBehaviour
     private Text m_txtexpEarnEndGame;
     [SerializeField]
     private Text m_txtGoldEarnEndGame;
-    private int kill;
-    private int deads;
+    private int m_kill;
+    private int m_deaths;
     [SerializeField]
     private GameObject m_ChooseteamOffline;
     [SerializeField]
@@ -90,7 +90,7 @@ public class UIIngame : Photon.MonoBehaviour
         m_instance = this;
         m_txtnameplayer.text = PhotonNetwork.playerName;
         m_colorlife = m_txtlife.color;
-        m_game = FindObjectOfType<TeamSelectGui>();
+        m_teamSelectGui = FindObjectOfType<TeamSelectGui>();
         // Non-master clients take the bot mode from the room property; the master is expected to
         // have set m_isplayBot itself before loading.
         if (!PhotonNetwork.isMasterClient)
@@ -155,11 +155,11 @@ public class UIIngame : Photon.MonoBehaviour
     void Start()
     {
         // In bot mode the team is fixed to counter-terrorist and the team groups are hidden, so
-        // Start must run after Awake has located m_game.
+        // Start must run after Awake has located m_teamSelectGui.
         if (ManagerCorevalue.Instance.m_isplayBot)
         {
-            HidenAllOBJ();
-            m_game.ChosseTeamCounterTerrorist();
+            HideTeamGroups();
+            m_teamSelectGui.ChosseTeamCounterTerrorist();
         }
     }
 
@@ -198,23 +198,21 @@ public class UIIngame : Photon.MonoBehaviour
         PlayerPrefs.SetFloat("ExpCurrent", m_expcurre);
         // Checks only the next level's threshold, so at most one level is gained per exit. The
         // index is Level + 1, so the level table needs an entry beyond the current level.
-        int m_idlevelnewbs = PlayerPrefs.GetInt("Level") + 1;
+        int m_idlevelnext = PlayerPrefs.GetInt("Level") + 1;
 
-        if (m_expcurre >= LevelConfig.Instance.m_listdatalevel[m_idlevelnewbs].m_expNeed)
+        if (m_expcurre >= LevelConfig.Instance.m_listdatalevel[m_idlevelnext].m_expNeed)
         {
             int m_level = PlayerPrefs.GetInt("Level");
             m_level++;
             PlayerPrefs.SetInt("Level", m_level);
         }
 
-        // The locals shadow the fields; this.kill and this.deads are the match values added to the
-        // stored totals.
         int kill = PlayerPrefs.GetInt("Kill");
-        int deads = PlayerPrefs.GetInt("Deaths");
-        kill += this.kill;
-        deads += this.deads;
+        int deaths = PlayerPrefs.GetInt("Deaths");
+        kill += m_kill;
+        deaths += m_deaths;
         PlayerPrefs.SetInt("Kill", kill);
-        PlayerPrefs.SetInt("Deaths", deads);
+        PlayerPrefs.SetInt("Deaths", deaths);
         PlayerPrefs.Save();
         // Flag is set before LeaveRoom so the leave callback can tell a menu exit from a
         // disconnect.
@@ -380,7 +378,7 @@ public class UIIngame : Photon.MonoBehaviour
         m_imageheadshoot.SetActive(true);
         // Each call starts its own 1.5 s timer, so an earlier timer can hide an image shown by a
         // later call.
-        StartCoroutine(hiden());
+        StartCoroutine(HideHeadShoot());
     }
     public void ShowPanelexit()
     {
@@ -395,7 +393,7 @@ public class UIIngame : Photon.MonoBehaviour
         ShowEarnIngame(m_txtGoldEarnEndGame, m_txtexpEarnEndGame);
     }
 
-    IEnumerator hiden()
+    IEnumerator HideHeadShoot()
     {
         yield return new WaitForSeconds(1.5f);
         m_imageheadshoot.SetActive(false);
@@ -408,7 +406,7 @@ public class UIIngame : Photon.MonoBehaviour
     public GameObject m_groupskinnbot;
 
 
-    void HidenAllOBJ()
+    void HideTeamGroups()
     {
         m_groupCounterTerorists.SetActive(false);
         m_groupTerorists.SetActive(false);
@@ -448,7 +446,7 @@ public class UIIngame : Photon.MonoBehaviour
 
     public void Hidenscore(GameObject h)
     {
-        HidenAllOBJ();
+        HideTeamGroups();
         m_ishowscore = false;
         h.SetActive(false);
         GameObject m_UICam = GameObject.Find("FPP-GAME-MAIN").gameObject;
@@ -461,13 +459,13 @@ public class UIIngame : Photon.MonoBehaviour
 
     public void ShowGameObject(GameObject g)
     {
-        HidenAllOBJ();
+        HideTeamGroups();
         g.SetActive(true);
     }
 
     public void ChooseTeamTerrorist()
     {
-        m_game.ChosseTeamTerrorist();
+        m_teamSelectGui.ChosseTeamTerrorist();
 
         if (m_ishelpbool)
         {
@@ -496,7 +494,7 @@ public class UIIngame : Photon.MonoBehaviour
 
     public void ChooseTeamCounterTerrorist()
     {
-        m_game.ChosseTeamCounterTerrorist();
+        m_teamSelectGui.ChosseTeamCounterTerrorist();
         if (m_ishelpbool)
         {
             m_help.idteam = 2;
@@ -511,9 +509,9 @@ public class UIIngame : Photon.MonoBehaviour
         m_groupTerorists.SetActive(false);
     }
 
-    public void SellectPlayerTeamTerrorist(int idskinn)
+    public void SellectPlayerTeamTerrorist(int idskin)
     {
-        m_game.ChoosePlayerTeamTerriorist(idskinn);
+        m_teamSelectGui.ChoosePlayerTeamTerriorist(idskin);
         m_groupAll.SetActive(false);
         if (m_ishelpbool)
         {
@@ -521,9 +519,9 @@ public class UIIngame : Photon.MonoBehaviour
         }
     }
 
-    public void SellectPlayerTeamCounterTerrorist(int idskin2)
+    public void SellectPlayerTeamCounterTerrorist(int idskin)
     {
-        m_game.ChoosePlayerTeamCounterTerriorist(idskin2);
+        m_teamSelectGui.ChoosePlayerTeamCounterTerriorist(idskin);
         m_groupAll.SetActive(false);
         m_tempvbot.SetActive(false);
         if (m_ishelpbool)
@@ -532,15 +530,15 @@ public class UIIngame : Photon.MonoBehaviour
         }
     }
 
-    public void SellectPlayerPlayPVBOT(int idskin3)
+    public void SellectPlayerPlayPVBOT(int idskin)
     {
-        m_game.ChosseTeamCounterTerrorist();
+        m_teamSelectGui.ChosseTeamCounterTerrorist();
         m_groupAll.SetActive(false);
         m_tempvbot.SetActive(false);
         TeamSelectGui gui = FindObjectOfType<TeamSelectGui>();
         if (gui != null)
         {
-            gui.ChoosePlaySkinBot(idskin3);
+            gui.ChoosePlaySkinBot(idskin);
         }
         if (m_ishelpbool)
         {
@@ -551,7 +549,7 @@ public class UIIngame : Photon.MonoBehaviour
 
     public void ChooseSkinnPlaywithbot(int id)
     {
-        m_game.ChoosePlaySkinBot(id);
+        m_teamSelectGui.ChoosePlaySkinBot(id);
         m_groupAll.SetActive(false);
         if (m_ishelpbool)
         {
@@ -570,11 +568,11 @@ public class UIIngame : Photon.MonoBehaviour
     {
         if (idteam == 1)
         {
-            m_numberbotTeamTerrorsi++;
-            m_game.CreateBotOffline(idteam);
-            m_txtnumberteam1Bot.text = m_numberbotTeamTerrorsi.ToString();
+            m_numberbotTeamTerrorist++;
+            m_teamSelectGui.CreateBotOffline(idteam);
+            m_txtnumberteam1Bot.text = m_numberbotTeamTerrorist.ToString();
 
-            if (m_numberbotTeamTerrorsi >= 5)
+            if (m_numberbotTeamTerrorist >= 5)
             {
                 m_btNextteam1.SetActive(false);
             }
@@ -586,10 +584,10 @@ public class UIIngame : Photon.MonoBehaviour
 
         if (idteam == 2)
         {
-            m_numbertemSWAP++;
-            m_game.CreateBotOffline(idteam);
-            m_txtnumberteam2Bot.text = m_numbertemSWAP.ToString();
-            if (m_numbertemSWAP >= 5)
+            m_numberbotTeamSwat++;
+            m_teamSelectGui.CreateBotOffline(idteam);
+            m_txtnumberteam2Bot.text = m_numberbotTeamSwat.ToString();
+            if (m_numberbotTeamSwat >= 5)
             {
                 m_btNextteam2.SetActive(false);
             }
@@ -608,10 +606,10 @@ public class UIIngame : Photon.MonoBehaviour
     {
         if (id == 1)
         {
-            m_numberbotTeamTerrorsi--;
-            m_game.RemoveBot(id);
-            m_txtnumberteam1Bot.text = m_numberbotTeamTerrorsi.ToString();
-            if (m_numberbotTeamTerrorsi <= 1)
+            m_numberbotTeamTerrorist--;
+            m_teamSelectGui.RemoveBot(id);
+            m_txtnumberteam1Bot.text = m_numberbotTeamTerrorist.ToString();
+            if (m_numberbotTeamTerrorist <= 1)
             {
                 m_btbackteam1.SetActive(false);
             }
@@ -622,10 +620,10 @@ public class UIIngame : Photon.MonoBehaviour
         }
         if (id == 2)
         {
-            m_numbertemSWAP--;
-            m_game.RemoveBot(id);
-            m_txtnumberteam2Bot.text = m_numbertemSWAP.ToString();
-            if (m_numbertemSWAP <= 1)
+            m_numberbotTeamSwat--;
+            m_teamSelectGui.RemoveBot(id);
+            m_txtnumberteam2Bot.text = m_numberbotTeamSwat.ToString();
+            if (m_numberbotTeamSwat <= 1)
             {
                 m_btbackteam2.SetActive(false);
             }
@@ -650,11 +648,11 @@ public class UIIngame : Photon.MonoBehaviour
             m_UICam.GetComponent<DemoFppGameCS>().enabled = false;
         }
         Bs._ObsCamera.m_popupshow = true;
-        kill = Bs._Game.KilledPlayer();
-        deads = Bs._Game.DeathsPlayer();
-        m_goldEarn = kill * 100;
+        m_kill = Bs._Game.KilledPlayer();
+        m_deaths = Bs._Game.DeathsPlayer();
+        m_goldEarn = m_kill * 100;
         m_txtgold.text = "+ " + m_goldEarn.ToString() + " Gold";
-        m_expearn = kill * 5 + 10;
+        m_expearn = m_kill * 5 + 10;
         m_txtExp.text = "+" + m_expearn.ToString() + "EXP";
     }
 
@@ -720,16 +718,16 @@ public class UIIngame : Photon.MonoBehaviour
         ExitGames.Client.Photon.Hashtable data = new ExitGames.Client.Photon.Hashtable();
         if (idteam == 1)
         {
-            int d = int.Parse(PhotonNetwork.room.customProperties["CountSWAT"].ToString());
-            d++;
-            data.Add("CountSWAT", d.ToString());
+            int m_countswat = int.Parse(PhotonNetwork.room.customProperties["CountSWAT"].ToString());
+            m_countswat++;
+            data.Add("CountSWAT", m_countswat.ToString());
             PhotonNetwork.room.SetCustomProperties(data);
         }
         else
         {
-            int d1 = int.Parse(PhotonNetwork.room.customProperties["CountTerrost"].ToString());
-            d1++;
-            data.Add("CountTerrost", d1.ToString());
+            int m_countterrorist = int.Parse(PhotonNetwork.room.customProperties["CountTerrost"].ToString());
+            m_countterrorist++;
+            data.Add("CountTerrost", m_countterrorist.ToString());
             PhotonNetwork.room.SetCustomProperties(data);
         }
     }

@@ -18,11 +18,11 @@ public class UIManagerDataLevel : MonoBehaviour
         int m_count = DataLevelPlayConfig.Instance.m_listdatalevel.Count;
         // Level 1 is unlocked until LevelUnlock is saved. If LevelUnlock exceeds the level count,
         // extra unlocked buttons are still made and no locked ones appear.
-        int m_levelunklock = PlayerPrefs.GetInt("LevelUnlock", 1);
+        int m_levelunlock = PlayerPrefs.GetInt("LevelUnlock", 1);
         if (m_count > 0)
         {
             //unlockdata
-            for (int i = 0; i < m_levelunklock; i++)
+            for (int i = 0; i < m_levelunlock; i++)
             {
                 GameObject m_level = Instantiate(m_levelprefabbt);
                 m_level.transform.parent = transform;
@@ -32,7 +32,7 @@ public class UIManagerDataLevel : MonoBehaviour
 
 
 
-            for (int i = m_levelunklock; i < m_count; i++)
+            for (int i = m_levelunlock; i < m_count; i++)
             {
                 GameObject m_level = Instantiate(m_levellockprefab);
                 m_level.transform.parent = transform;
