@@ -102,8 +102,8 @@ public class UIDataLevel : MonoBehaviour
         ManagerCorevalue.Instance.m_isplayOffline = true;
         ManagerCorevalue.Instance.m_isplayBot = true;
         ManagerCorevalue.Instance.m_nameMap = m_mapcurre.m_nameMap;
-        // The float Range is cast to int, giving 0 or 1 (1 only in the rare exact-2 case
-        // excepted), so an ad shows about half the time.
+        // The float Range is cast to int, giving 0 or 1 (2 only if it returns exactly 2), so an ad
+        // shows about half the time.
         int m_random = (int)Random.Range(0.0f, 2f);
         if (m_random == 1)
         {
